@@ -1,0 +1,13 @@
+using System.Windows;
+
+namespace GrapeCity.Tools.SelleTra
+{
+    public partial class ErrorWindow : Window
+    {
+        public ErrorWindow(string message)
+        {
+            InitializeComponent();
+            msgTxtBlck.Text = message;
+        }
+    }
+}
