@@ -47,13 +47,14 @@ namespace GrapeCity.Tools.SelleTra {
         }
         
         private System.Reflection.Assembly CurrentDomain_AssemblyResolve(object sender, ResolveEventArgs args) {
-            if (args.Name.ToLower().StartsWith("newtonsoft") && !System.IO.File.Exists("Newtonsoft.Json.dll")) {
-                System.IO.File.WriteAllBytes("Newtonsoft.Json.dll", SelleTra.Properties.Resources.Newtonsoft_Json);
-                return System.Reflection.Assembly.LoadFrom("Newtonsoft.Json.dll");
+            string dir = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
+            if (args.Name.ToLower().StartsWith("newtonsoft") && !System.IO.File.Exists(System.IO.Path.Combine(dir, "Newtonsoft.Json.dll"))) {
+                System.IO.File.WriteAllBytes(System.IO.Path.Combine(dir, "Newtonsoft.Json.dll"), SelleTra.Properties.Resources.Newtonsoft_Json);
+                return System.Reflection.Assembly.LoadFrom(System.IO.Path.Combine(dir, "Newtonsoft.Json.dll"));
             }
-            if (args.Name.ToLower().StartsWith("microsoft.expression.drawing") && !System.IO.File.Exists("Microsoft.Expression.Drawing.dll")) {
-                System.IO.File.WriteAllBytes("Microsoft.Expression.Drawing.dll", SelleTra.Properties.Resources.Microsoft_Expression_Drawing);
-                return System.Reflection.Assembly.LoadFrom("Microsoft.Expression.Drawing.dll");
+            if (args.Name.ToLower().StartsWith("microsoft.expression.drawing") && !System.IO.File.Exists(System.IO.Path.Combine(dir, "Microsoft.Expression.Drawing.dll"))) {
+                System.IO.File.WriteAllBytes(System.IO.Path.Combine(dir, "Microsoft.Expression.Drawing.dll"), SelleTra.Properties.Resources.Microsoft_Expression_Drawing);
+                return System.Reflection.Assembly.LoadFrom(System.IO.Path.Combine(dir, "Microsoft.Expression.Drawing.dll"));
             }
 
             return null;
