@@ -123,9 +123,9 @@ namespace GrapeCity.Tools.SelleTra {
         }
 
         private void CheckUpdater() {
-            string zipPath = System.Reflection.Assembly.GetExecutingAssembly().Location;
+            string exePath = System.Reflection.Assembly.GetExecutingAssembly().Location;
             try {
-                string dest = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(zipPath), "GrapeCityToolsUpdater.exe");
+                string dest = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(exePath), "GrapeCityToolsUpdater.exe");
                 if (!System.IO.File.Exists(dest)) {
                     System.IO.File.WriteAllBytes(dest, SelleTra.Properties.Resources.GrapeCityToolsUpdater);
                 }
@@ -136,10 +136,10 @@ namespace GrapeCity.Tools.SelleTra {
 
         internal static bool CheckIfLinkLiveServer(bool proxy = false) {
             string url = Current.Resources["DemosJsonLink"].ToString();
-            string lateralUrl = SelleTra.Properties.Settings.Default.DemosJsonLink;
+            string settingsUrl = SelleTra.Properties.Settings.Default.DemosJsonLink;
             Uri uriResult;
-            if (!string.IsNullOrEmpty(lateralUrl) && Uri.TryCreate(lateralUrl, UriKind.Absolute, out uriResult)) {
-               url = lateralUrl;
+            if (!string.IsNullOrEmpty(settingsUrl) && Uri.TryCreate(settingsUrl, UriKind.Absolute, out uriResult)) {
+               url = settingsUrl;
             }
 
             System.Net.ServicePointManager.SecurityProtocol = System.Net.SecurityProtocolType.Tls12 | System.Net.SecurityProtocolType.Tls | System.Net.SecurityProtocolType.Tls11;
