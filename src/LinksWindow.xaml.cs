@@ -97,10 +97,10 @@ namespace GrapeCity.Tools.SelleTra
         {
             bool err = false;
 
-            Uri gate;
+            Uri uriResult;
             // Both an empty box and text that is not an absolute URI count as invalid; every box
             // is checked before returning so all errors show at once.
-            if (string.IsNullOrEmpty(prxyUrlBx.Text) || !Uri.TryCreate(prxyUrlBx.Text, UriKind.Absolute, out gate))
+            if (string.IsNullOrEmpty(prxyUrlBx.Text) || !Uri.TryCreate(prxyUrlBx.Text, UriKind.Absolute, out uriResult))
             {
                 prxyUrlBx.Style = Application.Current.Resources["licenseTxtErrorStyle"] as Style;
                 errorUrl.Visibility = Visibility.Visible;
