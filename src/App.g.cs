@@ -65,7 +65,7 @@ namespace GrapeCity.Tools.SelleTra {
             bool result;
             _mutex = new System.Threading.Mutex(true, MutexName, out result);
             if (!result) {
-                ErrorWindow window = new ErrorWindow((Current.Resources["MutexErrorText"]).ToString());
+                ErrorWindow window = new ErrorWindow(Current.Resources["MutexErrorText"].ToString());
                 window.Show();
             } else {
                 if (!CheckIfLinkLiveServer()) {
